@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text;
 using DupliFinder.Processing;
 using Xunit;
@@ -29,6 +30,10 @@ namespace DupliFinder.Tests
             Assert.Equal(100.0f * (1 - 3.0f / 255), algorithm.Similarity(first, second), 3);
             Assert.True(algorithm.Similarity(first, second) >= algorithm.SimilarityThreshold);
             Assert.Equal("Mean Absolute Error", algorithm.ToString());
+
+            // A sum of 255 over 8.5 million bytes is past int's range.
+            byte[] zeros = new byte[8500000], full = Enumerable.Repeat((byte)255, zeros.Length).ToArray();
+            Assert.Equal(255.0f, algorithm.Distance(zeros, full));
         }
 
         [Fact]
@@ -42,6 +47,11 @@ namespace DupliFinder.Tests
             Assert.Equal(100.0f * (1 - 2.0f / 65025), algorithm.Similarity(first, second), 3);
             Assert.True(algorithm.Similarity(first, second) >= algorithm.SimilarityThreshold);
             Assert.Equal("Mean Squared Error", algorithm.ToString());
+
+            // A sum of 65025 over 40000 bytes is past int's range.
+            byte[] zeros = new byte[40000], full = Enumerable.Repeat((byte)255, zeros.Length).ToArray();
+            Assert.Equal(65025.0f, algorithm.Distance(zeros, full));
+            Assert.Equal(0.0f, algorithm.Similarity(zeros, full));
         }
 
         [Fact]
@@ -54,6 +64,12 @@ namespace DupliFinder.Tests
             Assert.Equal(3.0f, algorithm.Distance(three, empty));
             Assert.Equal(0.0f, algorithm.Similarity(empty, three));
             Assert.Equal(100.0f, algorithm.Similarity(empty, empty));
+
+            foreach (ComparisonAlgorithm mean in new ComparisonAlgorithm[] { new MAE(), new MSE() })
+            {
+                Assert.Equal(0.0f, mean.Similarity(three, empty));
+                Assert.Equal(100.0f, mean.Similarity(empty, empty));
+            }
         }
     }
 }

@@ -14,12 +14,13 @@ namespace DupliFinder.Processing
 
         /// <summary>
         /// Bytes past the shorter length are ignored; integer division truncates, e.g. 7 over 2
-        /// bytes gives 3.
+        /// bytes gives 3. With one side empty the distance is the largest, 255; with both, 0.
         /// </summary>
         public override float Distance(byte[] first, byte[] second)
         {
-            int dst = 0;
+            long dst = 0;
             int len = first.Length > second.Length ? second.Length : first.Length;
+            if (len == 0) return first.Length == second.Length ? 0 : 255;
 
             for (int i = 0; i < len; i++)
                 dst += Math.Abs(first[i] - second[i]);
