@@ -14,7 +14,7 @@ namespace DupliFinder.Processing
         public override float Distance(byte[] first, byte[] second)
         {
             Int32 len1 = first.Length, len2 = second.Length;
-            Int32 dst, srcNdx, tarNdx, reuse;
+            Int32 srcNdx, reuse;
             Int32[][] dstCol;
 
             // With one side empty, the distance is the other side's length.
@@ -41,9 +41,9 @@ namespace DupliFinder.Processing
                 {
                     int first_val = dstCol[srcNdx][t] + 1,                           // "deletion"
                        second_val = dstCol[reuse][t - 1] + 1,                        // "insertion"
-                        thrid_val = dstCol[srcNdx][t - 1] + // "substitution - did a change occur?
+                        third_val = dstCol[srcNdx][t - 1] + // "substitution - did a change occur?
                          (first[s - 1].Equals(second[t - 1]) ? 0 : 1);
-                    dstCol[reuse][t] = Math.Min(first_val, Math.Min(second_val, thrid_val));
+                    dstCol[reuse][t] = Math.Min(first_val, Math.Min(second_val, third_val));
                 }
 
                 // Prepare for next iteration
@@ -60,9 +60,7 @@ namespace DupliFinder.Processing
             }
 
             // The swap after the last pass left srcNdx on the row just written.
-            dst = dstCol[srcNdx][len2];
-
-            return dst;
+            return dstCol[srcNdx][len2];
         }
 
         public override float SimilarityThreshold
