@@ -9,7 +9,7 @@ namespace DupliFinder.Processing
             float dst = Distance(first, second);
 
             // 255 is the largest per-byte difference, so a mean of 0 maps to 100 and 255 to 0.
-            return 100.0f * (1 - (((float)dst) / 255.0f)); // normalization 
+            return 100.0f * (1 - (dst / 255.0f)); // normalization 
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace DupliFinder.Processing
                 maxError = (int)Math.Pow(255, 2)
             ;
 
-            return 100.0f * (1 - ((dstMse) / maxError)); // normalization 
+            return 100.0f * (1 - (dstMse / maxError)); // normalization 
         }
 
         /// <summary>
