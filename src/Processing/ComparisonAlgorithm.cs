@@ -7,8 +7,6 @@ namespace DupliFinder.Processing
     /// </summary>
     abstract class ComparisonAlgorithm
     {
-        public ComparisonAlgorithm() { }
-
         /// <summary>
         /// How far apart first and second are; 0 when they are alike.
         /// </summary>
